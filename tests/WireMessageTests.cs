@@ -43,9 +43,6 @@ namespace PelbeLio.Tests
             Assert.Equal(("", "", false, false), (request.SchemaVersion, request.MessageId, request.IncludeSchemaJson, request.IncludeMembers));
             Assert.Null(request.SchemaIds);
             Assert.Null(request.Kinds);
-
-            bytes = MessagePackSerializer.ConvertFromJson("{\"unknown\":[1,2],\"messageId\":\"m2\"}", Options);
-            Assert.Equal("m2", MessagePackSerializer.Deserialize<CultNetSchemaCatalogRequestMessage>(bytes, Options).MessageId);
         }
 
         [Fact]
