@@ -2,7 +2,6 @@
  * Describes one member of a schema for MessagePack with string keys, so it is encoded as a map;
  * Name and Type start empty while TargetSchemaName and IndexAlias start null.
  */
-using System;
 using MessagePack;
 
 namespace PelbeLio.Networking

@@ -5,7 +5,6 @@
  * message states that a raw put document must carry a storedAt stamp.
  */
 using System;
-using MessagePack;
 
 namespace PelbeLio.Networking
 {
